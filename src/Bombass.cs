@@ -11,6 +11,7 @@ public class Bombass : MonoBehaviour
     private float timer;
     public float tiempoDestruccion = 5f;
     public float desplazamintoAlt;
+    private int ultimoAumento;
 
     void Start()
     {
@@ -54,10 +55,11 @@ public class Bombass : MonoBehaviour
         // every spawn.
         int puntos = GameObject.FindGameObjectWithTag("Player").GetComponent<MovimientoPingui>().puntos;
 
-        // Runs on every spawn while the score stays at a multiple of 5, so one score can add 5
-        // seconds several times. If spawn ever reaches zero or below, Update spawns every frame.
-        if (puntos % 5 == 0 && puntos > 0)
+        // Runs once at each multiple of 5. If spawn ever reaches zero or below, Update spawns
+        // every frame.
+        if (puntos % 5 == 0 && puntos > 0 && puntos != ultimoAumento)
         {
+            ultimoAumento = puntos;
             tiempoDestruccion += 5f;
             spawn -= 0.5f;
             Debug.Log("Tiempo de destruccion aumentado a 5");

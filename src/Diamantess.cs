@@ -10,6 +10,7 @@ public class Diamantess : MonoBehaviour
     private float timer;
     public float tiempoDestruccionD = 4f;
     public float desplazamintoAlt;
+    private int ultimoAumento;
 
     void Start()
     {
@@ -51,10 +52,10 @@ public class Diamantess : MonoBehaviour
         // Requires an object tagged Player with MovimientoPingui.
         int puntos = GameObject.FindGameObjectWithTag("Player").GetComponent<MovimientoPingui>().puntos;
 
-        // Repeats on each spawn while the score remains a multiple of 5, e.g. three spawns at 5
-        // points give 4 + 1.2 = 5.2 seconds.
-        if (puntos % 5 == 0 && puntos > 0)
+        // Runs once at each multiple of 5, e.g. 5 points give 4 + 0.4 = 4.4 seconds.
+        if (puntos % 5 == 0 && puntos > 0 && puntos != ultimoAumento)
         {
+            ultimoAumento = puntos;
             tiempoDestruccionD += 0.4f;
         }
         Destroy(diamante, tiempoDestruccionD);

@@ -37,19 +37,19 @@ public class MovimientoPingui : MonoBehaviour
         {
             // Only key presses set velocity; without friction the sideways motion persists until
             // the next press.
-            miRigi.velocity = Vector2.left * velocidadLados;
+            miRigi.velocity = new Vector2(-velocidadLados, miRigi.velocity.y);
             sprite.flipX = true;
         }
         else if (Input.GetKeyDown(KeyCode.RightArrow) && pinguinoVivo)
         {
-            miRigi.velocity = Vector2.right * velocidadLados;
+            miRigi.velocity = new Vector2(velocidadLados, miRigi.velocity.y);
             sprite.flipX = false;
         }
 
         // Salto con espacio
         if (Input.GetKeyDown(KeyCode.Space) && enSuelo && pinguinoVivo)
         {
-            miRigi.velocity = Vector2.up * velocidadArriva;
+            miRigi.velocity = new Vector2(miRigi.velocity.x, velocidadArriva);
             enSuelo = false;
         }
     }
@@ -61,7 +61,7 @@ public class MovimientoPingui : MonoBehaviour
             // Any contact with Suelo re-enables jumping, including while falling.
             enSuelo = true;
         }
-        if (colision.transform.CompareTag("Diamantes"))
+        if (colision.transform.CompareTag("Diamantes") && pinguinoVivo)
         {
             Debug.Log("Diamante recolectado");
             puntos++;
@@ -72,7 +72,7 @@ public class MovimientoPingui : MonoBehaviour
 
         if (colision.transform.CompareTag("Bombas"))
         {
-            // Bomb contact only blocks input; physics and spawning keep running.
+            // Bomb contact blocks input and collecting; physics and spawning keep running.
             finDeJuego.SetActive(true);
             pinguinoVivo = false;
 

@@ -8,13 +8,7 @@ namespace UnityEngine;
 
 public enum KeyCode { LeftArrow, RightArrow, Space }
 
-public record struct Vector2(float x, float y)
-{
-    public static Vector2 left => new(-1, 0);
-    public static Vector2 right => new(1, 0);
-    public static Vector2 up => new(0, 1);
-    public static Vector2 operator *(Vector2 v, float d) => new(v.x * d, v.y * d);
-}
+public record struct Vector2(float x, float y);
 
 public record struct Vector3(float x, float y, float z);
 

@@ -55,10 +55,12 @@ public class Pruebas
     {
         Paso("Jugar");
         Assert.Contains("velocidad 0,8", Paso("Space"));
-        Paso("RightArrow");
-        Assert.Contains("velocidad 2,0", Paso("Space"));
+        Assert.Contains("velocidad 2,8", Paso("RightArrow"));
+        // Falling, out of reach of the ground.
+        GameObject.Find("pingui").GetComponent<Rigidbody2D>().velocity = new Vector2(2, -1);
+        Assert.Contains("velocidad 2,-1", Paso("Space"));
         Paso("Suelo");
-        Assert.Contains("velocidad 0,8", Paso("Space"));
+        Assert.Contains("velocidad 2,8", Paso("Space"));
     }
 
     [Fact]
@@ -108,6 +110,7 @@ public class Pruebas
 
         var bombas = GameObject.Find("bombas").GetComponent<global::Bombass>();
         CincoPuntos(() => bombas.tiempoDestruccion);
+        Paso("4");
         Assert.Equal((10f, 3.5f), (bombas.tiempoDestruccion, bombas.spawn));
     }
 
